@@ -120,7 +120,7 @@ public static class Scene {
 
 class Program {
 	static void Main(string[] args){
-		Scene.Build(args.Length == 2 ? int.Parse(args[0]) : 1120, args.Length == 2 ? int.Parse(args[1]) : 640);
+		Scene.Build(args.Length == 2 ? int.Parse(args[0]) : 640, args.Length == 2 ? int.Parse(args[1]) : 1120);
 		string line;
 		while((line = Console.ReadLine()) != null){
 			string s;

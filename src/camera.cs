@@ -21,7 +21,7 @@ public class camera : MonoBehaviour {
 		Camera camera = gameObject.GetComponent<Camera>();
 		
 		//↓のwは640、hは1120
-		float defaultAspect = 640f/1120f;
+		float defaultAspect = 1120f/640f;
 		//現在のスクリーン縦横比を算出
 		float currentAspect= (float)Screen.height/(float)Screen.width;
 		

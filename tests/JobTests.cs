@@ -9,7 +9,7 @@ using Xunit;
 public class JobTests {
 
 	public JobTests(){
-		Scene.Build(1120, 640);
+		Scene.Build(640, 1120);
 	}
 
 	static void Run(params string[] lines){
@@ -184,7 +184,7 @@ public class JobTests {
 
 	[Fact]
 	public void CameraLetterboxesAndRemovesItself(){
-		foreach(var s in new[] { (1920, 1080, "0.01,0,0.98,1"), (1024, 768, "0,0.12,1,0.76"), (1120, 640, "0,0,1,1") }){
+		foreach(var s in new[] { (1920, 1080, "0.34,0,0.32,1"), (720, 1600, "0,0.11,1,0.79"), (640, 1120, "0,0,1,1") }){
 			Scene.Build(s.Item1, s.Item2);
 			Assert.Equal(s.Item3, Get("camera", "rect"));
 			Assert.Equal("", Get("camera", "scripts"));
