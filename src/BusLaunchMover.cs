@@ -38,7 +38,7 @@ public class BusLaunchMover : MonoBehaviour {
 		// drift.
 		if(minH>w || w>maxH){
 			x  *=-1.0f;
-			v = v= v*-1.0f;
+			v  *=-1.0f;
 			// The x scale flips between 2 and -2, so the sprite faces its direction of travel.
 			transform.localScale = new Vector3(v,ActInt2,1);
 			}
