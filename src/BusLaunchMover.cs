@@ -9,7 +9,7 @@ public class BusLaunchMover : MonoBehaviour {
 	int ActInt;
 	bool ActFlg;
 	Vector2 va;
-	float ActInt2=2;
+	float scale=2;
 	float x=0.5f;
 	Vector2 s;
 	Vector2 n;
@@ -40,7 +40,7 @@ public class BusLaunchMover : MonoBehaviour {
 			x  *=-1.0f;
 			v  *=-1.0f;
 			// The x scale flips between 2 and -2, so the sprite faces its direction of travel.
-			transform.localScale = new Vector3(v,ActInt2,1);
+			transform.localScale = new Vector3(v,scale,1);
 			}
 
 		if(minV>h || h>maxV){

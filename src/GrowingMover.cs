@@ -7,7 +7,7 @@ public class GrowingMover : MonoBehaviour {
 
 	int ActInt;
 	bool ActFlg;
-	float ActInt2=2;
+	float scale=2;
 	float x=-1.5f;
 	Vector2 s;
 	Vector2 n;
@@ -48,14 +48,14 @@ public class GrowingMover : MonoBehaviour {
 			ActInt++;
 			// From step 12 to 119 the scale gains 0.2 each step, reaching about 23.6 before the
 			// reset to 2.
-			if(ActInt>=12) ActInt2+=0.2f;
+			if(ActInt>=12) scale+=0.2f;
 			if(ActInt>=120){
 				ActInt=0;
-				ActInt2=2.0f;
+				scale=2.0f;
 				ActFlg=false;
 				}
 			
-			transform.localScale = new Vector3(ActInt2,ActInt2,1);
+			transform.localScale = new Vector3(scale,scale,1);
 		
 		}
 	}

@@ -7,7 +7,7 @@ public class PulsingSpinner : MonoBehaviour {
 
 	int ActInt;
 	bool ActFlg;
-	float ActInt2=2;
+	float scale=2;
 	float x=-1.5f;
 	Vector2 s;
 	Vector2 n;
@@ -46,25 +46,25 @@ public class PulsingSpinner : MonoBehaviour {
 			ActInt++;
 			// The scale rises or falls by 0.1 every 15 steps, giving four pulses of roughly 2 to
 			// 3.5 and back.
-			if(ActInt <15 ) ActInt2+=0.1f;
-			else if(ActInt <30 ) ActInt2-=0.1f;
-			else if(ActInt <45 ) ActInt2+=0.1f;
-			else if(ActInt <60 ) ActInt2-=0.1f;
-			else if(ActInt <75 ) ActInt2+=0.1f;
-			else if(ActInt <90 ) ActInt2-=0.1f;
-			else if(ActInt <105 ) ActInt2+=0.1f;
-			else if(ActInt <120 ) ActInt2-=0.1f;
+			if(ActInt <15 ) scale+=0.1f;
+			else if(ActInt <30 ) scale-=0.1f;
+			else if(ActInt <45 ) scale+=0.1f;
+			else if(ActInt <60 ) scale-=0.1f;
+			else if(ActInt <75 ) scale+=0.1f;
+			else if(ActInt <90 ) scale-=0.1f;
+			else if(ActInt <105 ) scale+=0.1f;
+			else if(ActInt <120 ) scale-=0.1f;
 			
 			// The scale is reset to exactly 2 so float drift does not build up across taps.
 			if(ActInt>=120){
 				ActInt=0;
-				ActInt2=2.0f;
+				scale=2.0f;
 				ActFlg=false;
 				}
 			// At 3 degrees per step, 120 steps make one full turn.
 			transform.Rotate(0,0,3);
 			
-			transform.localScale = new Vector3(ActInt2,ActInt2,1);
+			transform.localScale = new Vector3(scale,scale,1);
 		
 		}
 	}

@@ -7,7 +7,7 @@ public class StepScaleMoverAlt : MonoBehaviour {
 
 	int ActInt;
 	bool ActFlg;
-	int ActInt2=2;
+	int scale=2;
 	float x=-2;
 	Vector2 s;
 	Vector2 n;
@@ -48,24 +48,24 @@ public class StepScaleMoverAlt : MonoBehaviour {
 			ActInt++;
 			// The checks run in rising order, so the last threshold passed sets the facing, and
 			// the sign changes about every 12 steps.
-			if(ActInt>=12) ActInt2=-2;
-			if(ActInt>=24) ActInt2=2;
-			if(ActInt>=38) ActInt2=-2;
-			if(ActInt>=48) ActInt2=2;
-			if(ActInt>=60) ActInt2=-2;
-			if(ActInt>=72) ActInt2=2;
-			if(ActInt>=84) ActInt2=-2;
-			if(ActInt>=96) ActInt2=2;
-			if(ActInt>=108) ActInt2=-2;
+			if(ActInt>=12) scale=-2;
+			if(ActInt>=24) scale=2;
+			if(ActInt>=38) scale=-2;
+			if(ActInt>=48) scale=2;
+			if(ActInt>=60) scale=-2;
+			if(ActInt>=72) scale=2;
+			if(ActInt>=84) scale=-2;
+			if(ActInt>=96) scale=2;
+			if(ActInt>=108) scale=-2;
 			
 			// Reset to facing +2 so the next tap starts from the normal pose.
 			if(ActInt>=120){
 				ActInt=0;
-				ActInt2=2;
+				scale=2;
 				ActFlg=false;
 				}
 			// Only the x scale changes; y stays at 2.
-			transform.localScale = new Vector3(ActInt2,2,1);
+			transform.localScale = new Vector3(scale,2,1);
 			
 		
 		}
