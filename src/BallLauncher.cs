@@ -30,12 +30,10 @@ public class BallLauncher : MonoBehaviour {
 		GameObject.Find(s).rigidbody2D.isKinematic=false;
 
 	
-		float thrust=100.0f;
 		int sideForce;
 		// Integer range excludes 150, so the sideways push runs -150 to 149.
 		sideForce=Random.Range(-150,150);
-		thrust=sideForce;
-		GameObject.Find(s).rigidbody2D.AddForce(Vector2.right * thrust); // Right//向右飞 
+		GameObject.Find(s).rigidbody2D.AddForce(Vector2.right * sideForce); // Right//向右飞 
 		GameObject.Find(s).rigidbody2D.AddForce(Vector2.up * (400.0f)); // Up//向上飞
 	
 }

@@ -27,18 +27,14 @@ public class GroupBallLauncher : MonoBehaviour {
 		GameObject.Find(s).rigidbody2D.isKinematic=true;
 		GameObject.Find(s).rigidbody2D.isKinematic=false;
 		
-		 float thrust_0=0.0f;
-		 float thrust=0.0f;
 		int sideForce=0;
 		int upForce=0;
 		// Integer ranges exclude their upper bound: side -150 to 149, up 300 to 449, drawn anew
 		// for each ball.
 		sideForce=Random.Range(-150,150);
 		upForce=Random.Range(300,450);
-		thrust_0=sideForce;
-		thrust=upForce;
-		GameObject.Find(s).rigidbody2D.AddForce(Vector2.right * thrust_0); // Right//向右飞 
-		GameObject.Find(s).rigidbody2D.AddForce(Vector2.up * (thrust)); // Up//向上飞
+		GameObject.Find(s).rigidbody2D.AddForce(Vector2.right * sideForce); // Right//向右飞 
+		GameObject.Find(s).rigidbody2D.AddForce(Vector2.up * upForce); // Up//向上飞
 	}
 	}
 }

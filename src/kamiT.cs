@@ -31,8 +31,6 @@ public class kamiT : MonoBehaviour {
 			
 			
 			
-			float px=0;
-			float py=0;
 			int ix=0;
 			int iy=0;
 			
@@ -40,11 +38,9 @@ public class kamiT : MonoBehaviour {
 			ix = Random.Range(-150,150);
 			iy = Random.Range(300,450);
 			
-			px = ix;
-			py = iy;
 			
-			GameObject.Find(name).rigidbody2D.AddForce(Vector2.right *px);
-			GameObject.Find(name).rigidbody2D.AddForce(Vector2.up *py);
+			GameObject.Find(name).rigidbody2D.AddForce(Vector2.right *ix);
+			GameObject.Find(name).rigidbody2D.AddForce(Vector2.up *iy);
 			
 		}
 		
