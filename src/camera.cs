@@ -23,21 +23,21 @@ public class camera : MonoBehaviour {
 		//↓のwは640、hは1120
 		float defaultAspect = 1120f/640f;
 		//現在のスクリーン縦横比を算出
-		float currentAspect= (float)Screen.height/(float)Screen.width;
+		float currentAspect= (float)Screen.height/Screen.width;
 		
 		//始めの比率とスクリーンの比率を比較
 		if(defaultAspect>currentAspect)
 		{
 			// For example, on a wider screen the viewport keeps full height, its width is shrunk
-			// to _h, and it is centred.
-			float _h = currentAspect/defaultAspect;
+			// to _w, and it is centred.
+			float _w = currentAspect/defaultAspect;
 			
-			camera.rect = new Rect((1-_h)*0.5f, 0, _h, 1);
+			camera.rect = new Rect((1-_w)*0.5f, 0, _w, 1);
 		}
 		else
 		{
-			float _w = defaultAspect/currentAspect;
-			camera.rect = new Rect(0, (1-_w)*0.5f, 1, _w);
+			float _h = defaultAspect/currentAspect;
+			camera.rect = new Rect(0, (1-_h)*0.5f, 1, _h);
 		}
 		
 		Destroy(this);
